@@ -8,13 +8,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Storage;
-using LCDdungeon2.Enemies;
-using LCDdungeon2.Engines;
-using LCDdungeon2.HUD;
-using LCDdungeon2.Items;
-using LCDdungeon2.Magics;
-using LCDdungeon2.Players;
-using LCDdungeon2.Maps;
 
 
 namespace LCDdungeon2
@@ -235,6 +228,128 @@ namespace LCDdungeon2
 
         StorageDevice device;
         IAsyncResult result;
+        string containerName = "HighScores";
+        string filename = "highscores.sav";
+
+        Random generator = new Random();
+        PlayerIndex aktiv = PlayerIndex.One;
+        float volume2 = 1.0f;
+        float volume3 = 0.7f;
+        float pitch = 0.0f;
+        float pan = 0.0f;
+
+        int showScreen = 0;
+        int titleTimer = 0;
+        int pressStartTimer = 0;
+        int soundTimer = 0;
+        int screenScroll = 0;
+        int maxScreenScroll = 720;
+        bool gameStart = false;
+        bool GameTypeA = false;
+        bool autoScrollOn = false;
+        bool purchaseFail = false;
+        bool pressedA = false;
+        bool pressedB = false;
+        bool pressedUp = false;
+        bool pressedDown = false;
+        bool pressedLeft = false;
+        bool pressedRight = false;
+        bool pressedStart = false;
+        bool pressedBumper = false;
+        bool pressedControls = false;
+        bool controlLock = false;
+        bool forcedScroll = false;
+        bool scrollDown = false;
+        bool scrollUp = false;
+        int holdUpTimer = 0;
+
+        int highScoreA1 = 3;
+        int highScoreA2 = 2;
+        int highScoreA3 = 1;
+        int highScoreB1 = 3;
+        int highScoreB2 = 2;
+        int highScoreB3 = 1;
+
+        int[] currentMaze = new int[625];
+        int[] mazeObjects = new int[625];
+        int[] mazeMonsters = new int[625];
+        int[] mazeMonsterMove = new int[625];
+        int[] mazeMonsterMoveFlag = new int[625];
+        int[] mazeExits = new int[625];
+        int[] mapExplored = new int[625];
+        int[] mapExploreBase = new int[625];
+        int[] elementsOnOff = new int[46];
+        bool bootLevel = true;
+        bool checkpoint = false;
+        bool trapFlag = false;
+        bool playerMoved = false;
+        int currentLevel = 1;
+        int currentStage = 1;
+        int playerLocation = 561;
+        int playerFacing = 0;
+        int movePause = 0;
+        int monsterMoveTimer = 0;
+        int teleportTimer = 0;
+        int conveyerTimer = 0;
+        int dangerLevel = 0;
+
+        int playerLevel = 1;
+        int playerEXP = 0;
+        int playerHP = 9;
+        int playerMaxHP = 9;
+        int playerSTR = 10;
+        int playerINT = 10;
+        int playerEND = 10;
+        int playerKeys = 0;
+        int playerScrolls = 3;
+        int playerPotions = 1;
+        int playerScore = 0;
+        int[] playerInventory = new int[4];
+        int weaponSelect = 0;
+        int intendWeaponSelect = 0;
+        int switchWeapon = 0;
+
+        bool combatState = false;
+        bool combatDiceRoll = false;
+        bool monsterDefeated = false;
+        bool playerDefeated = false;
+        bool levelUp = false;
+        int levelUpChoice = 0;
+        int levelUpTimer = 0;
+        int combatChoice = 0;
+        int damageRating = 0;
+        int diceRollTimer = 0;
+        int dice1 = 0;
+        int dice2 = 0;
+        int dice3 = 0;
+        int dice4 = 0;
+        int monsterType = 0;
+        int monsterHP = 0;
+        int playerAttack = 0;
+        int monsterAttack = 0;
+        int playerDeadTimer = 0;
+
+        int keyEventTimer = 0;
+        int scrollEventTimer = 0;
+        int potionEventTimer = 0;
+        int scoreEventTimer = 0;
+        int maceEventTimer = 0;
+        int axeEventTimer = 0;
+        int zweiEventTimer = 0;
+        int gameWinEventTimer = 0;
+        bool keyBlink = false;
+        bool scrollBlink = false;
+        bool potionBlink = false;
+        bool scoreBlink = false;
+        bool maceBlink = false;
+        bool axeBlink = false;
+        bool zweiBlink = false;
+
+        public Game1()
+        {
+            graphics = new GraphicsDeviceManager(this);
+            Content.RootDirectory = "Content";
+        }
         #endregion
     }
 }

@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using LCDdungeon2;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Crawler.Tests
+{
+    // Runs the game as Program joins it, one Update and Draw a frame, and reads its fields.
+    public sealed class Driver : IDisposable
+    {
+        public readonly Game1 Game;
+        public readonly VirtualGamePad Pad;
+        public bool Exited;
+
+        public Driver()
+        {
+            Game = Program.Create();
+            Pad = Game.Components.OfType<VirtualGamePad>().Single();
+            Game.IsFixedTimeStep = false;
+            Game.Exiting += (sender, args) => Exited = true;
+        }
+
+        public void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+                Game.RunOneFrame();
+        }
+
+        public void Press(int button)
+        {
+            Pad.SetButton(button, true);
+            Frames(1);
+            Pad.SetButton(button, false);
+            Frames(1);
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)Field(name).GetValue(Game);
+        }
+
+        public void Set(string name, object value)
+        {
+            Field(name).SetValue(Game, value);
+        }
+
+        static FieldInfo Field(string name)
+        {
+            return typeof(Game1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+        }
+
+        public int Screen
+        {
+            get { return Get<int>("showScreen"); }
+        }
+
+        public void Dispose()
+        {
+            Game.Dispose();
+        }
+    }
+}
