@@ -37,6 +37,14 @@ namespace Crawler.Tests
             Frames(1);
         }
 
+        // Start at the logo skips the credits and the title and opens the main menu.
+        public void ToMainMenu()
+        {
+            Frames(1);
+            Press(VirtualGamePad.Start);
+            Assert.Equal(10, Screen);
+        }
+
         public T Get<T>(string name)
         {
             return (T)Field(name).GetValue(Game);
