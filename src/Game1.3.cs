@@ -779,7 +779,7 @@ namespace LCDdungeon2
             #endregion Menu 9X
             #region If Trail then Menu hack
             //Disable Full Game from limited access time
-            if ((showScreen == 100) && (currentLevel > 3) && (!Guide.IsTrialMode))
+            if ((showScreen == 100) && (currentLevel > 3) && (Guide.IsTrialMode))
             {
                 showScreen = 75;
             }
