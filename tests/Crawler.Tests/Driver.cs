@@ -45,6 +45,25 @@ namespace Crawler.Tests
             Assert.Equal(10, Screen);
         }
 
+        public void StartGameA()
+        {
+            ToMainMenu();
+            Press(VirtualGamePad.A);
+            Frames(1);
+            Assert.Equal(100, Screen);
+        }
+
+        // Every later roll of the game's dice comes up these faces, in turn.
+        public void Dice(params int[] faces)
+        {
+            Set("generator", new ScriptedDice(faces));
+        }
+
+        public int[] Cells(string name)
+        {
+            return Get<int[]>(name);
+        }
+
         public T Get<T>(string name)
         {
             return (T)Field(name).GetValue(Game);
@@ -68,6 +87,22 @@ namespace Crawler.Tests
         public void Dispose()
         {
             Game.Dispose();
+        }
+    }
+
+    sealed class ScriptedDice : Random
+    {
+        readonly int[] faces;
+        int next;
+
+        public ScriptedDice(int[] faces)
+        {
+            this.faces = faces;
+        }
+
+        public override int Next(int maxValue)
+        {
+            return faces[next++ % faces.Length] - 1;
         }
     }
 }
