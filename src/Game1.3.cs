@@ -1878,7 +1878,7 @@ namespace LCDdungeon2
                             }
                         }
 
-                        if (!pressedA && (mazeObjects[playerLocation]) > 5) //money
+                        if (!pressedA && (mazeObjects[playerLocation]) > 9) //money
                         {
                             pressedA = true;
                             if (mazeObjects[playerLocation] < 100)
@@ -2567,6 +2567,7 @@ namespace LCDdungeon2
                         forcedScroll = false;
                         controlLock = false;
                         keyBlink = false;
+                        scrollUp = true;
                     }
                 }
                 if (scrollEventTimer > 0)
@@ -2589,6 +2590,7 @@ namespace LCDdungeon2
                         forcedScroll = false;
                         controlLock = false;
                         scrollBlink = false;
+                        scrollUp = true;
                     }
                 }
                 if (potionEventTimer > 0)
@@ -2611,6 +2613,7 @@ namespace LCDdungeon2
                         forcedScroll = false;
                         controlLock = false;
                         potionBlink = false;
+                        scrollUp = true;
                     }
                 }
                 if (scoreEventTimer > 0)
@@ -2633,6 +2636,7 @@ namespace LCDdungeon2
                         forcedScroll = false;
                         controlLock = false;
                         scoreBlink = false;
+                        scrollUp = true;
                     }
                 }
                 if (maceEventTimer > 0)
@@ -2655,6 +2659,7 @@ namespace LCDdungeon2
                         forcedScroll = false;
                         controlLock = false;
                         maceBlink = false;
+                        scrollUp = true;
                     }
                 }
                 if (axeEventTimer > 0)
@@ -2677,6 +2682,7 @@ namespace LCDdungeon2
                         forcedScroll = false;
                         controlLock = false;
                         axeBlink = false;
+                        scrollUp = true;
                     }
                 }
                 if (zweiEventTimer > 0)
@@ -2699,6 +2705,7 @@ namespace LCDdungeon2
                         forcedScroll = false;
                         controlLock = false;
                         zweiBlink = false;
+                        scrollUp = true;
                     }
                 }
                 if (gameWinEventTimer > 0)

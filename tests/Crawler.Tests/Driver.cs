@@ -53,6 +53,28 @@ namespace Crawler.Tests
             Assert.Equal(100, Screen);
         }
 
+        // Boots a stage the way the stairs and stage links do.
+        public void Boot(int level, int stage)
+        {
+            Set("currentLevel", level);
+            Set("currentStage", stage);
+            Set("bootLevel", true);
+            Frames(1);
+        }
+
+        // Stands the player on a cell, facing a way (0 north, 1 east, 2 south, 3 west), and presses Up.
+        public void Step(int from, int facing)
+        {
+            Set("playerLocation", from);
+            Set("playerFacing", facing);
+            Press(VirtualGamePad.DPadUp);
+        }
+
+        public int Location
+        {
+            get { return Get<int>("playerLocation"); }
+        }
+
         // Every later roll of the game's dice comes up these faces, in turn.
         public void Dice(params int[] faces)
         {
