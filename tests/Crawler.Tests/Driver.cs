@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using LCDdungeon2;
+using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -15,8 +16,10 @@ namespace Crawler.Tests
         public readonly VirtualGamePad Pad;
         public bool Exited;
 
-        public Driver()
+        // A paid copy sets the stand-in paid for the life of this driver.
+        public Driver(bool paid = false)
         {
+            Guide.IsTrialMode = !paid;
             Game = Program.Create();
             Pad = Game.Components.OfType<VirtualGamePad>().Single();
             Game.IsFixedTimeStep = false;
@@ -109,6 +112,7 @@ namespace Crawler.Tests
         public void Dispose()
         {
             Game.Dispose();
+            Guide.IsTrialMode = true;
         }
     }
 

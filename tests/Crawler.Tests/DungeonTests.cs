@@ -1,5 +1,4 @@
 using LCDdungeon2;
-using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
 namespace Crawler.Tests
@@ -92,63 +91,55 @@ namespace Crawler.Tests
         [Fact]
         public void TrapsAndTransportsMoveThePlayerAndTheWalls()
         {
-            Guide.IsTrialMode = false;
-            try
+            using (Driver d = new Driver(paid: true))
             {
-                using (Driver d = new Driver())
-                {
-                    d.StartGameA();
-                    d.Step(69, 0);
-                    d.Press(VirtualGamePad.A);
-                    d.Frames(1);
-                    Assert.Equal(2, d.Get<int>("currentLevel"));
-                    Assert.Equal(562, d.Location);
+                d.StartGameA();
+                d.Step(69, 0);
+                d.Press(VirtualGamePad.A);
+                d.Frames(1);
+                Assert.Equal(2, d.Get<int>("currentLevel"));
+                Assert.Equal(562, d.Location);
 
-                    // stage link -22 at 152
-                    d.Step(153, 3);
-                    d.Frames(1);
-                    Assert.Equal(new[] { 2, 2 }, new[] { d.Get<int>("currentLevel"), d.Get<int>("currentStage") });
-                    Assert.Equal(172, d.Location);
-                    Assert.Equal(3, d.Get<int>("playerFacing"));
+                // stage link -22 at 152
+                d.Step(153, 3);
+                d.Frames(1);
+                Assert.Equal(new[] { 2, 2 }, new[] { d.Get<int>("currentLevel"), d.Get<int>("currentStage") });
+                Assert.Equal(172, d.Location);
+                Assert.Equal(3, d.Get<int>("playerFacing"));
 
-                    // the turning cell 260: its neighbours turn once per visit
-                    d.Boot(3, 2);
-                    int[] maze = d.Cells("currentMaze");
-                    Assert.Equal(new[] { 1, 0, 0, 1 }, new[] { maze[235], maze[261], maze[285], maze[259] });
-                    d.Step(261, 3);
-                    Assert.Equal(260, d.Location);
-                    Assert.Equal(new[] { 1, 1, 0, 0 }, new[] { maze[235], maze[261], maze[285], maze[259] });
-                    d.Frames(5);
-                    Assert.Equal(new[] { 1, 1, 0, 0 }, new[] { maze[235], maze[261], maze[285], maze[259] });
+                // the turning cell 260: its neighbours turn once per visit
+                d.Boot(3, 2);
+                int[] maze = d.Cells("currentMaze");
+                Assert.Equal(new[] { 1, 0, 0, 1 }, new[] { maze[235], maze[261], maze[285], maze[259] });
+                d.Step(261, 3);
+                Assert.Equal(260, d.Location);
+                Assert.Equal(new[] { 1, 1, 0, 0 }, new[] { maze[235], maze[261], maze[285], maze[259] });
+                d.Frames(5);
+                Assert.Equal(new[] { 1, 1, 0, 0 }, new[] { maze[235], maze[261], maze[285], maze[259] });
 
-                    // teleporter 528 sends to 153
-                    d.Boot(4, 1);
-                    d.Step(503, 2);
-                    Assert.Equal(153, d.Location);
-                    d.Frames(30);
+                // teleporter 528 sends to 153
+                d.Boot(4, 1);
+                d.Step(503, 2);
+                Assert.Equal(153, d.Location);
+                d.Frames(30);
 
-                    // walls rise north of 480 and east of 458
-                    d.Boot(4, 2);
-                    maze = d.Cells("currentMaze");
-                    d.Step(481, 3);
-                    Assert.Equal(480, d.Location);
-                    Assert.Equal(1, maze[455]);
-                    d.Step(483, 0);
-                    Assert.Equal(458, d.Location);
-                    Assert.Equal(1, maze[459]);
+                // walls rise north of 480 and east of 458
+                d.Boot(4, 2);
+                maze = d.Cells("currentMaze");
+                d.Step(481, 3);
+                Assert.Equal(480, d.Location);
+                Assert.Equal(1, maze[455]);
+                d.Step(483, 0);
+                Assert.Equal(458, d.Location);
+                Assert.Equal(1, maze[459]);
 
-                    // the conveyor north from 505 gives the controls back at 405
-                    d.Boot(4, 3);
-                    d.Step(530, 0);
-                    Assert.True(d.Get<bool>("controlLock"));
-                    d.Frames(100);
-                    Assert.Equal(405, d.Location);
-                    Assert.False(d.Get<bool>("controlLock"));
-                }
-            }
-            finally
-            {
-                Guide.IsTrialMode = true;
+                // the conveyor north from 505 gives the controls back at 405
+                d.Boot(4, 3);
+                d.Step(530, 0);
+                Assert.True(d.Get<bool>("controlLock"));
+                d.Frames(100);
+                Assert.Equal(405, d.Location);
+                Assert.False(d.Get<bool>("controlLock"));
             }
         }
 
@@ -230,26 +221,18 @@ namespace Crawler.Tests
         [Fact]
         public void TakingTheTreasureOfLevelFourteenWinsTheGame()
         {
-            Guide.IsTrialMode = false;
-            try
+            using (Driver d = new Driver(paid: true))
             {
-                using (Driver d = new Driver())
-                {
-                    d.StartGameA();
-                    d.Boot(14, 1);
-                    d.Set("playerLocation", 89);
-                    d.Press(VirtualGamePad.A);
-                    d.Press(VirtualGamePad.A);
-                    Assert.Equal(1000, d.Get<int>("playerScore"));
-                    Assert.True(d.Get<int>("gameWinEventTimer") > 0);
-                    d.Frames(400);
-                    Assert.Equal(40, d.Screen);
-                    Assert.Equal(1000, d.Get<int>("highScoreA1"));
-                }
-            }
-            finally
-            {
-                Guide.IsTrialMode = true;
+                d.StartGameA();
+                d.Boot(14, 1);
+                d.Set("playerLocation", 89);
+                d.Press(VirtualGamePad.A);
+                d.Press(VirtualGamePad.A);
+                Assert.Equal(1000, d.Get<int>("playerScore"));
+                Assert.True(d.Get<int>("gameWinEventTimer") > 0);
+                d.Frames(400);
+                Assert.Equal(40, d.Screen);
+                Assert.Equal(1000, d.Get<int>("highScoreA1"));
             }
         }
     }

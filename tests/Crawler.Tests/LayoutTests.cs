@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
 namespace Crawler.Tests
@@ -35,48 +34,40 @@ namespace Crawler.Tests
         [Fact]
         public void EveryStageHasItsPiecesOnFloorAndItsWayOnWithinReach()
         {
-            Guide.IsTrialMode = false;
-            try
+            using (Driver d = new Driver(paid: true))
             {
-                using (Driver d = new Driver())
+                d.StartGameA();
+                foreach (int[] stage in Stages)
                 {
-                    d.StartGameA();
-                    foreach (int[] stage in Stages)
+                    if (stage[0] > 1)
+                        d.Boot(stage[0], stage[1]);
+                    string name = stage[0] + "-" + stage[1];
+                    int[] maze = (int[])d.Cells("currentMaze").Clone();
+                    int[] objects = (int[])d.Cells("mazeObjects").Clone();
+                    int[] monsters = (int[])d.Cells("mazeMonsters").Clone();
+                    int start = d.Location;
+
+                    List<int> pieces = new List<int> { start };
+                    for (int cell = 0; cell < 625; cell++)
                     {
-                        if (stage[0] > 1)
-                            d.Boot(stage[0], stage[1]);
-                        string name = stage[0] + "-" + stage[1];
-                        int[] maze = (int[])d.Cells("currentMaze").Clone();
-                        int[] objects = (int[])d.Cells("mazeObjects").Clone();
-                        int[] monsters = (int[])d.Cells("mazeMonsters").Clone();
-                        int start = d.Location;
-
-                        List<int> pieces = new List<int> { start };
-                        for (int cell = 0; cell < 625; cell++)
-                        {
-                            if (objects[cell] != 0 || monsters[cell] != 0)
-                                pieces.Add(cell);
-                            if (monsters[cell] < 0)
-                                pieces.Add(-monsters[cell]);
-                            if (maze[cell] != 1)
-                                Assert.True(cell / 25 >= 2 && cell / 25 <= 22, name + ": floor outside rows 2-22 at " + cell);
-                        }
-                        foreach (int cell in pieces)
-                            Assert.True(maze[cell] == 0, name + ": no floor under " + cell);
-
-                        List<int> waysOn = Enumerable.Range(0, 625).Where(c => objects[c] == -1 || objects[c] < -9 || objects[c] == 15).ToList();
-                        Assert.NotEmpty(waysOn);
-                        HashSet<int> reached = Reach(new Walk { Pos = start, Maze = maze, Objects = objects }, monsters, name);
-                        foreach (int cell in waysOn)
-                            Assert.True(reached.Contains(cell), name + ": way on at " + cell + " out of reach");
-
-                        CheckPatrols(d, maze, objects, monsters, name);
+                        if (objects[cell] != 0 || monsters[cell] != 0)
+                            pieces.Add(cell);
+                        if (monsters[cell] < 0)
+                            pieces.Add(-monsters[cell]);
+                        if (maze[cell] != 1)
+                            Assert.True(cell / 25 >= 2 && cell / 25 <= 22, name + ": floor outside rows 2-22 at " + cell);
                     }
+                    foreach (int cell in pieces)
+                        Assert.True(maze[cell] == 0, name + ": no floor under " + cell);
+
+                    List<int> waysOn = Enumerable.Range(0, 625).Where(c => objects[c] == -1 || objects[c] < -9 || objects[c] == 15).ToList();
+                    Assert.NotEmpty(waysOn);
+                    HashSet<int> reached = Reach(new Walk { Pos = start, Maze = maze, Objects = objects }, monsters, name);
+                    foreach (int cell in waysOn)
+                        Assert.True(reached.Contains(cell), name + ": way on at " + cell + " out of reach");
+
+                    CheckPatrols(d, maze, objects, monsters, name);
                 }
-            }
-            finally
-            {
-                Guide.IsTrialMode = true;
             }
         }
 

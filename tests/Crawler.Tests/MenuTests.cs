@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using LCDdungeon2;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Media;
 using Xunit;
 
@@ -196,23 +195,15 @@ namespace Crawler.Tests
         [Fact]
         public void PaidCopyTriesToPurchaseAndFailsWithNobodySignedIn()
         {
-            Guide.IsTrialMode = false;
-            try
+            using (Driver d = new Driver(paid: true))
             {
-                using (Driver d = new Driver())
-                {
-                    d.ToMainMenu();
-                    for (int i = 0; i < 4; i++)
-                        d.Press(VirtualGamePad.DPadDown);
-                    d.Press(VirtualGamePad.A);
-                    Assert.Equal(30, d.Screen);
-                    d.Press(VirtualGamePad.Start);
-                    Assert.Equal(14, d.Screen);
-                }
-            }
-            finally
-            {
-                Guide.IsTrialMode = true;
+                d.ToMainMenu();
+                for (int i = 0; i < 4; i++)
+                    d.Press(VirtualGamePad.DPadDown);
+                d.Press(VirtualGamePad.A);
+                Assert.Equal(30, d.Screen);
+                d.Press(VirtualGamePad.Start);
+                Assert.Equal(14, d.Screen);
             }
         }
 

@@ -1,5 +1,4 @@
 using LCDdungeon2;
-using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
 namespace Crawler.Tests
@@ -40,20 +39,12 @@ namespace Crawler.Tests
         [Fact]
         public void PaidCopyPlaysLevelFour()
         {
-            Guide.IsTrialMode = false;
-            try
+            using (Driver d = new Driver(paid: true))
             {
-                using (Driver d = new Driver())
-                {
-                    ClimbToLevelFour(d);
-                    d.Frames(2);
-                    Assert.Equal(100, d.Screen);
-                    Assert.Equal(567, d.Get<int>("playerLocation"));
-                }
-            }
-            finally
-            {
-                Guide.IsTrialMode = true;
+                ClimbToLevelFour(d);
+                d.Frames(2);
+                Assert.Equal(100, d.Screen);
+                Assert.Equal(567, d.Get<int>("playerLocation"));
             }
         }
     }
