@@ -71,11 +71,13 @@ namespace Crawler.Tests
             }
         }
 
-        // Every state the player can walk into: keys found and doors opened, traps fired.
+        // Every state the player can walk into, keys found and doors opened, traps fired; from each
+        // of them a way on must still be within reach. Returns the ways on reached.
         static HashSet<int> Reach(Walk start, int[] monsters, string name)
         {
             HashSet<int> reached = new HashSet<int>();
-            HashSet<string> seen = new HashSet<string> { start.Key };
+            Dictionary<string, List<string>> cameFrom = new Dictionary<string, List<string>> { { start.Key, new List<string>() } };
+            Queue<string> onWay = new Queue<string>();
             Queue<Walk> queue = new Queue<Walk>();
             queue.Enqueue(start);
             while (queue.Count > 0)
@@ -83,7 +85,8 @@ namespace Crawler.Tests
                 Walk w = queue.Dequeue();
                 List<Walk> next = new List<Walk>();
                 int here = w.Objects[w.Pos];
-                if (here == -1 || here == 15)
+                bool wayOn = here == -1 || here == 15;
+                if (wayOn)
                     reached.Add(w.Pos);
                 if (here == 1 || here == 11)
                 {
@@ -104,16 +107,37 @@ namespace Crawler.Tests
                         continue;
                     Walk after = Arrive(w, cell, monsters, name);
                     if (after.Objects[after.Pos] < -9)
+                    {
                         reached.Add(after.Pos);
+                        wayOn = true;
+                    }
                     else
                         next.Add(after);
                 }
+                string key = w.Key;
+                if (wayOn)
+                    onWay.Enqueue(key);
                 foreach (Walk n in next)
                 {
-                    if (seen.Add(n.Key))
+                    string nextKey = n.Key;
+                    if (!cameFrom.ContainsKey(nextKey))
+                    {
+                        cameFrom[nextKey] = new List<string>();
                         queue.Enqueue(n);
+                    }
+                    cameFrom[nextKey].Add(key);
                 }
             }
+            HashSet<string> canGoOn = new HashSet<string>(onWay);
+            while (onWay.Count > 0)
+            {
+                foreach (string before in cameFrom[onWay.Dequeue()])
+                {
+                    if (canGoOn.Add(before))
+                        onWay.Enqueue(before);
+                }
+            }
+            Assert.True(canGoOn.Count == cameFrom.Count, name + ": " + (cameFrom.Count - canGoOn.Count) + " dead ends");
             return reached;
         }
 
