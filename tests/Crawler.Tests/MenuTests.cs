@@ -212,8 +212,7 @@ namespace Crawler.Tests
         {
             using (Driver d = new Driver())
             {
-                d.ToMainMenu();
-                d.Press(VirtualGamePad.A);
+                d.StartGameA();
                 d.Press(VirtualGamePad.Start);
                 Assert.Equal(60, d.Screen);
                 d.Press(VirtualGamePad.A);

@@ -8,12 +8,8 @@ namespace Crawler.Tests
         // Game A, booted on stage 3-4 and stood on its stairs, then A: level 4.
         static void ClimbToLevelFour(Driver d)
         {
-            d.ToMainMenu();
-            d.Press(VirtualGamePad.A);
-            d.Set("currentLevel", 3);
-            d.Set("currentStage", 4);
-            d.Set("bootLevel", true);
-            d.Frames(1);
+            d.StartGameA();
+            d.Boot(3, 4);
             d.Set("playerLocation", 545);
             d.Press(VirtualGamePad.A);
             Assert.Equal(4, d.Get<int>("currentLevel"));
