@@ -36,6 +36,8 @@ namespace LCDdungeon2
 
         private void SaveToDevice(IAsyncResult result)
         {
+            StorageContainer container = null;
+            Stream stream = null;
             try
             {
                 device = StorageDevice.EndShowSelector(result);
@@ -52,18 +54,18 @@ namespace LCDdungeon2
                     };
 
                     IAsyncResult openResult = device.BeginOpenContainer(containerName, null, null);
-                    result.AsyncWaitHandle.WaitOne();
-                    StorageContainer container = device.EndOpenContainer(
+                    openResult.AsyncWaitHandle.WaitOne();
+                    container = device.EndOpenContainer(
                         openResult);
 
                     if (container.FileExists(filename))
                         container.DeleteFile(filename);
-                    Stream stream = container.CreateFile(filename);
+                    stream = container.CreateFile(filename);
                     var serializer = new System.Xml.Serialization.XmlSerializer(typeof(SaveGameData));
                     serializer.Serialize(stream, saveData);
                     stream.Close();
                     container.Dispose();
-                    result.AsyncWaitHandle.Close(); // close open wait-handle
+                    openResult.AsyncWaitHandle.Close(); // close open wait-handle
                     showScreen = 25; // showing: // THANK YOU FOR SAVING
                 }
             }
@@ -72,6 +74,8 @@ namespace LCDdungeon2
                 showScreen = 35; // showing: SAVE FAIL.
                 device = null;
                 result = null;
+                if (stream != null) stream.Close();
+                if (container != null) container.Dispose();
             }
 
         }
@@ -99,14 +103,18 @@ namespace LCDdungeon2
 
         private void LoadFromDevice(IAsyncResult result)
         {
+            StorageContainer container = null;
+            Stream stream = null;
             try
             {
                 device = StorageDevice.EndShowSelector(result);
+                if (device == null)
+                    return;
                 IAsyncResult openResult = device.BeginOpenContainer(containerName, null, null);
-                result.AsyncWaitHandle.WaitOne();
-                StorageContainer container = device.EndOpenContainer(
+                openResult.AsyncWaitHandle.WaitOne();
+                container = device.EndOpenContainer(
                     openResult);
-                result.AsyncWaitHandle.Close(); // close open wait-handle
+                openResult.AsyncWaitHandle.Close(); // close open wait-handle
 
                 if (!container.FileExists(filename))
                 {
@@ -115,7 +123,7 @@ namespace LCDdungeon2
                 }
                 if (showScreen != 36 && container.FileExists(filename))
                 {
-                    Stream stream = container.OpenFile(filename,
+                    stream = container.OpenFile(filename,
                                                        FileMode.Open);
                     var serializer =
                         new
@@ -140,6 +148,8 @@ namespace LCDdungeon2
                 showScreen = 35; // showing: SAVE FAIL.
                 device = null;
                 result = null;
+                if (stream != null) stream.Close();
+                if (container != null) container.Dispose();
             }
         }
 

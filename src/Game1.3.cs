@@ -3488,7 +3488,7 @@ namespace LCDdungeon2
                     pressedA = true;
                 }
 
-                if (Guide.IsVisible && showScreen != 100)
+                if (Guide.IsVisible && showScreen == 100)
                 {
                     showScreen = 60;
                     pressedStart = true;
