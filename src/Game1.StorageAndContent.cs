@@ -371,7 +371,7 @@ namespace LCDdungeon2
             wallMoveSound = Content.Load<SoundEffect>("Wall Move Sound");
             battleSound = Content.Load<SoundEffect>("Battle Start Sound");
             enemyIsHitSound = Content.Load<SoundEffect>("Enemy Hit Sound 02");
-            playerIsHItSound = Content.Load<SoundEffect>("Player Hit Sound");
+            playerIsHitSound = Content.Load<SoundEffect>("Player Hit Sound");
             combatTieSound = Content.Load<SoundEffect>("SwordClashSound02");
             winSound = Content.Load<SoundEffect>("EndChime B");
             LCDmainTheme = Content.Load<Song>("LCD In The House");

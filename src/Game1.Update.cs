@@ -1760,7 +1760,7 @@ namespace LCDdungeon2
                             currentLevel++;
                             currentStage = 1;
                             checkpoint = true;
-                            confirmSound.Play(volume2, pitch, pan);
+                            confirmSound.Play(soundVolume, pitch, pan);
                         }
 
                         #region Getting Keys
@@ -1768,7 +1768,7 @@ namespace LCDdungeon2
                         {
                             pressedA = true;
                             playerKeys++;
-                            oneItemGetSound.Play(volume2, pitch, pan);
+                            oneItemGetSound.Play(soundVolume, pitch, pan);
                             mazeObjects[playerLocation] = 0;
                             if (autoScrollOn)
                             {
@@ -1786,15 +1786,15 @@ namespace LCDdungeon2
                             playerScrolls = playerScrolls + mazeObjects[playerLocation];
                             if (mazeObjects[playerLocation] == 2)
                             {
-                                twoItemGetSound.Play(volume2, pitch, pan);
+                                twoItemGetSound.Play(soundVolume, pitch, pan);
                             }
                             if (mazeObjects[playerLocation] == 3)
                             {
-                                threeItemGetSound.Play(volume2, pitch, pan);
+                                threeItemGetSound.Play(soundVolume, pitch, pan);
                             }
                             if (mazeObjects[playerLocation] == 4)
                             {
-                                fourItemGetSound.Play(volume2, pitch, pan);
+                                fourItemGetSound.Play(soundVolume, pitch, pan);
                             }
                             if (playerScrolls > 9) playerScrolls = 9;
                             mazeObjects[playerLocation] = 0;
@@ -1811,7 +1811,7 @@ namespace LCDdungeon2
                         {
                             pressedA = true;
                             playerPotions++;
-                            oneItemGetSound.Play(volume2, pitch, pan);
+                            oneItemGetSound.Play(soundVolume, pitch, pan);
                             mazeObjects[playerLocation] = 0;
                             if (autoScrollOn)
                             {
@@ -1832,7 +1832,7 @@ namespace LCDdungeon2
                             scrollDown = true;
                             gameWinEventTimer = 60;
                             playerDeadTimer = 400;
-                            winSound.Play(volume2, pitch, pan);
+                            winSound.Play(soundVolume, pitch, pan);
                         }
 
                         if (!pressedA && mazeObjects[playerLocation] == 7) //mace
@@ -1840,7 +1840,7 @@ namespace LCDdungeon2
                             playerInventory[1] = 1;
                             pressedA = true;
                             mazeObjects[playerLocation] = 0;
-                            weaponGetSound.Play(volume2, pitch, pan);
+                            weaponGetSound.Play(soundVolume, pitch, pan);
                             if (autoScrollOn)
                             {
                                 forcedScroll = true;
@@ -1854,7 +1854,7 @@ namespace LCDdungeon2
                             playerInventory[2] = 1;
                             pressedA = true;
                             mazeObjects[playerLocation] = 0;
-                            weaponGetSound.Play(volume2, pitch, pan);
+                            weaponGetSound.Play(soundVolume, pitch, pan);
                             if (autoScrollOn)
                             {
                                 forcedScroll = true;
@@ -1868,7 +1868,7 @@ namespace LCDdungeon2
                             playerInventory[3] = 1;
                             pressedA = true;
                             mazeObjects[playerLocation] = 0;
-                            weaponGetSound.Play(volume2, pitch, pan);
+                            weaponGetSound.Play(soundVolume, pitch, pan);
                             if (autoScrollOn)
                             {
                                 forcedScroll = true;
@@ -1884,13 +1884,13 @@ namespace LCDdungeon2
                             if (mazeObjects[playerLocation] < 100)
                             {
                                 mazeObjects[playerLocation] = mazeObjects[playerLocation] - 10;
-                                confirmSound.Play(volume2, pitch, pan);
+                                confirmSound.Play(soundVolume, pitch, pan);
                             }
                             if (mazeObjects[playerLocation] > 99)
                             {
                                 playerScore += mazeObjects[playerLocation] / 100;
                                 mazeObjects[playerLocation] = 0;
-                                moneyGetSound.Play(volume2, pitch, pan);
+                                moneyGetSound.Play(soundVolume, pitch, pan);
                                 if (autoScrollOn)
                                 {
                                     forcedScroll = true;
@@ -1910,7 +1910,7 @@ namespace LCDdungeon2
                                 currentMaze[playerLocation - 25] = 0;
                                 playerKeys--;
                                 pressedA = true;
-                                confirmSound.Play(volume2, pitch, pan);
+                                confirmSound.Play(soundVolume, pitch, pan);
                             }
                         }
 
@@ -1921,7 +1921,7 @@ namespace LCDdungeon2
                                 currentMaze[playerLocation + 1] = 0;
                                 playerKeys--;
                                 pressedA = true;
-                                confirmSound.Play(volume2, pitch, pan);
+                                confirmSound.Play(soundVolume, pitch, pan);
                             }
                         }
 
@@ -1932,7 +1932,7 @@ namespace LCDdungeon2
                                 currentMaze[playerLocation + 25] = 0;
                                 playerKeys--;
                                 pressedA = true;
-                                confirmSound.Play(volume2, pitch, pan);
+                                confirmSound.Play(soundVolume, pitch, pan);
                             }
                         }
 
@@ -1943,7 +1943,7 @@ namespace LCDdungeon2
                                 currentMaze[playerLocation - 1] = 0;
                                 playerKeys--;
                                 pressedA = true;
-                                confirmSound.Play(volume2, pitch, pan);
+                                confirmSound.Play(soundVolume, pitch, pan);
                             }
                         }
                         #endregion Use Lock
@@ -2101,7 +2101,7 @@ namespace LCDdungeon2
                             {
                                 if (playerScrolls < 1 && soundTimer < 1)
                                 {
-                                    errorSound.Play(volume2, pitch, pan);
+                                    errorSound.Play(soundVolume, pitch, pan);
                                     soundTimer = 60;
                                 }
                                 if (playerScrolls > 0)
@@ -2117,13 +2117,13 @@ namespace LCDdungeon2
                             {
                                 if ((playerPotions < 1 || playerHP == playerEND) && soundTimer < 1)
                                 {
-                                    errorSound.Play(volume2, pitch, pan);
+                                    errorSound.Play(soundVolume, pitch, pan);
                                     soundTimer = 60;
                                 }
                                 if (playerPotions > 0 && playerHP < playerEND)
                                 {
                                     playerPotions--;
-                                    confirmSound.Play(volume2, pitch, pan);
+                                    confirmSound.Play(soundVolume, pitch, pan);
                                     playerHP += playerEND / 2;
                                     if (playerHP > playerEND) playerHP = playerEND;
                                 }
@@ -2165,7 +2165,7 @@ namespace LCDdungeon2
                                 levelUp = false;
                                 forcedScroll = false;
                                 playerSTR++;
-                                confirmSound.Play(volume2, pitch, pan);
+                                confirmSound.Play(soundVolume, pitch, pan);
                             }
                             if (levelUpChoice == 2)
                             {
@@ -2173,7 +2173,7 @@ namespace LCDdungeon2
                                 levelUp = false;
                                 forcedScroll = false;
                                 playerINT++;
-                                confirmSound.Play(volume2, pitch, pan);
+                                confirmSound.Play(soundVolume, pitch, pan);
                             }
                             if (levelUpChoice == 3)
                             {
@@ -2182,7 +2182,7 @@ namespace LCDdungeon2
                                 forcedScroll = false;
                                 playerEND += 2;
                                 playerHP += 2;
-                                confirmSound.Play(volume2, pitch, pan);
+                                confirmSound.Play(soundVolume, pitch, pan);
                             }
                         }
                     }
@@ -2332,7 +2332,7 @@ namespace LCDdungeon2
                     controlLock = true;
                     forcedScroll = true;
                     scrollDown = true;
-                    battleSound.Play(volume2, pitch, pan);                    
+                    battleSound.Play(soundVolume, pitch, pan);                    
                     monsterDiceRoll = mazeMonsters[playerLocation] / 10;
                     monsterType = mazeMonsters[playerLocation] - (monsterDiceRoll * 10);
                     combatChoice = 1;
@@ -2357,7 +2357,7 @@ namespace LCDdungeon2
                     mazeObjects[playerLocation] = 0;
                     if (soundTimer < 1)
                     {
-                        wallMoveSound.Play(volume2, pitch, pan);
+                        wallMoveSound.Play(soundVolume, pitch, pan);
                         soundTimer = 60;
                     }
                 }
@@ -2368,7 +2368,7 @@ namespace LCDdungeon2
                     mazeObjects[playerLocation] = 0;
                     if (soundTimer < 1)
                     {
-                        wallMoveSound.Play(volume2, pitch, pan);
+                        wallMoveSound.Play(soundVolume, pitch, pan);
                         soundTimer = 60;
                     }
                 }
@@ -2381,7 +2381,7 @@ namespace LCDdungeon2
                     currentMaze[playerLocation + 1] = monsterDiceRoll;
                     if (soundTimer < 1)
                     {
-                        wallMoveSound.Play(volume2, pitch, pan);
+                        wallMoveSound.Play(soundVolume, pitch, pan);
                         soundTimer = 60;
                     }
                     trapFlag = true;
@@ -2396,7 +2396,7 @@ namespace LCDdungeon2
                     controlLock = true;
                     if (soundTimer < 1)
                     {
-                        conveyerSound.Play(volume2, pitch, pan);
+                        conveyerSound.Play(soundVolume, pitch, pan);
                         soundTimer = 60;
                     }
 
@@ -2407,7 +2407,7 @@ namespace LCDdungeon2
                     playerLocation = mazeMonsters[playerLocation] * -1;
                     teleportTimer = 30;
                     controlLock = true;
-                    teleportSound.Play(volume2, pitch, pan);
+                    teleportSound.Play(soundVolume, pitch, pan);
                 }
 
                 #region Next Level
@@ -2415,7 +2415,7 @@ namespace LCDdungeon2
                 {
                     bootLevel = true;
 
-                    wallMoveSound.Play(volume2, pitch, pan);
+                    wallMoveSound.Play(soundVolume, pitch, pan);
                     currentLevel = (mazeObjects[playerLocation] * -1 /10);
                     currentStage = mazeObjects[playerLocation] * -1 - (currentLevel * 10);
                     checkpoint = true;
@@ -2473,7 +2473,7 @@ namespace LCDdungeon2
                         if (playerAttack < monsterAttack && combatChoice == 1)
                         {
                             playerHP--;
-                            playerIsHItSound.Play(volume3, pitch, pan);
+                            playerIsHitSound.Play(hitSoundVolume, pitch, pan);
                             if (monsterAttack >= (playerAttack * 2))
                             {
                                 playerHP--;
@@ -2482,7 +2482,7 @@ namespace LCDdungeon2
                         if (playerAttack >= monsterAttack && combatChoice == 1)
                         {
                             monsterHP--;
-                            enemyIsHitSound.Play(volume3, pitch, pan);
+                            enemyIsHitSound.Play(hitSoundVolume, pitch, pan);
                             if (playerAttack >= (monsterAttack * 2))
                             {
                                 monsterHP--;
@@ -2491,12 +2491,12 @@ namespace LCDdungeon2
                         if (playerAttack < monsterAttack && combatChoice == 2)
                         {
                             playerHP--;
-                            playerIsHItSound.Play(volume3, pitch, pan);
+                            playerIsHitSound.Play(hitSoundVolume, pitch, pan);
                         }
                         if (playerAttack >= monsterAttack && combatChoice == 2)
                         {
                             monsterHP -=2;
-                            enemyIsHitSound.Play(volume3, pitch, pan);
+                            enemyIsHitSound.Play(hitSoundVolume, pitch, pan);
                             if (playerAttack >= (monsterAttack * 2))
                             {
                                 monsterHP-=2;

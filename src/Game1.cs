@@ -209,7 +209,7 @@ namespace LCDdungeon2
         SoundEffect confirmSound;
         SoundEffect errorSound;
         SoundEffect magicSpellSound;
-        SoundEffect playerIsHItSound;
+        SoundEffect playerIsHitSound;
         SoundEffect enemyIsHitSound;
         SoundEffect combatTieSound;
         SoundEffect oneItemGetSound;
@@ -233,8 +233,8 @@ namespace LCDdungeon2
 
         Random generator = new Random();
         PlayerIndex aktiv = PlayerIndex.One;
-        float volume2 = 1.0f;
-        float volume3 = 0.7f;
+        float soundVolume = 1.0f;
+        float hitSoundVolume = 0.7f;
         float pitch = 0.0f;
         float pan = 0.0f;
 
