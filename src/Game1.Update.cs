@@ -790,7 +790,7 @@ namespace LCDdungeon2
             {
                 MediaPlayer.Stop();
                 int monsterMoveDirection;
-                int monsterDiceRoll, monsterDiceRoll2, monsterDiceRoll3, monsterDiceRoll4;
+                int monsterDiceRoll, nearbyExtraMonsters, nearbyMonsterType, nearbyDanger;
 
                 #region New Level Boot
                 if (bootLevel)
@@ -2344,10 +2344,10 @@ namespace LCDdungeon2
                     monsterDiceRoll = dangerMatrix[i];
                     if (mazeMonsters[playerLocation + monsterDiceRoll] > 0)  //To get the gauge in screen
                     {
-                        monsterDiceRoll2 = mazeMonsters[playerLocation + monsterDiceRoll] / 10;
-                        monsterDiceRoll3 = mazeMonsters[playerLocation + monsterDiceRoll] - (monsterDiceRoll2 * 10);
-                        monsterDiceRoll4 = monsterDanger[monsterDiceRoll3] / dangerDistanceMod[i];                        
-                        if (dangerLevel < monsterDiceRoll4) dangerLevel = monsterDiceRoll4;
+                        nearbyExtraMonsters = mazeMonsters[playerLocation + monsterDiceRoll] / 10;
+                        nearbyMonsterType = mazeMonsters[playerLocation + monsterDiceRoll] - (nearbyExtraMonsters * 10);
+                        nearbyDanger = monsterDanger[nearbyMonsterType] / dangerDistanceMod[i];                        
+                        if (dangerLevel < nearbyDanger) dangerLevel = nearbyDanger;
                     }
                 }
 
