@@ -608,8 +608,6 @@ namespace LCDdungeon2
 
                 int xLoc;
                 int yLoc;
-                int tileRow;
-                int tileColumn;
                 int offsetY;
                 int offsetX;
                 Vector2 xyLoc;
@@ -1289,8 +1287,6 @@ namespace LCDdungeon2
 // GAME SCREEN
             if (showScreen == 100)
             {
-                bool drawn = false;
-
 // MAIN DISPLAY
                 int screenX = 0;
                 int screenY = screenScroll * -1;
@@ -1298,7 +1294,6 @@ namespace LCDdungeon2
                 spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
                 spriteBatch.Draw(mainBG, screenLoc, Color.White);
                 spriteBatch.End();
-                drawn = false;
 
 // COMPASS
                 screenX = 0;
@@ -1310,7 +1305,6 @@ namespace LCDdungeon2
                 if (playerFacing == 2) spriteBatch.Draw(compassS, screenLoc, Color.White);
                 if (playerFacing == 3) spriteBatch.Draw(compassW, screenLoc, Color.White);
                 spriteBatch.End();
-                drawn = false;
 
 // DANGER LEVEL
                 screenX = 0;
@@ -1326,7 +1320,6 @@ namespace LCDdungeon2
                 if (checkpoint == true && currentStage != 1) spriteBatch.Draw(elementGate, screenLoc, Color.White);
 
                 spriteBatch.End();
-                drawn = false;
 
 // LEVEL STAGE
 
@@ -1385,7 +1378,6 @@ namespace LCDdungeon2
                     spriteBatch.End();
                 };
 
-                drawn = false;
 
                 // ELEMENT 1
                 screenX = 0;
@@ -1398,7 +1390,6 @@ namespace LCDdungeon2
                 if (elementsOnOff[3] == 1) spriteBatch.Draw(element003, screenLoc, Color.White);
                 if (elementsOnOff[4] == 1) spriteBatch.Draw(element004, screenLoc, Color.White);
                 spriteBatch.End();
-                drawn = false;
 
                 // ELEMENT 2
                 screenX = 0;
@@ -1411,7 +1402,6 @@ namespace LCDdungeon2
                 if (elementsOnOff[7] == 1) spriteBatch.Draw(element007, screenLoc, Color.White);
                 if (elementsOnOff[8] == 1) spriteBatch.Draw(element008, screenLoc, Color.White);
                 spriteBatch.End();
-                drawn = false;
 
                 // ELEMENT 3
                 screenX = 0;
@@ -1424,7 +1414,6 @@ namespace LCDdungeon2
                 if (elementsOnOff[11] == 1) spriteBatch.Draw(element011, screenLoc, Color.White);
                 if (elementsOnOff[12] == 1) spriteBatch.Draw(element012, screenLoc, Color.White);
                 spriteBatch.End();
-                drawn = false;
 
                 // ELEMENT 4
                 screenX = 0;
@@ -1437,7 +1426,6 @@ namespace LCDdungeon2
                 if (elementsOnOff[15] == 1) spriteBatch.Draw(element015, screenLoc, Color.White);
                 if (elementsOnOff[16] == 1) spriteBatch.Draw(element016, screenLoc, Color.White);
                 spriteBatch.End();
-                drawn = false;
 
                 // ELEMENT 5
                 screenX = 0;
@@ -1450,7 +1438,6 @@ namespace LCDdungeon2
                 if (elementsOnOff[19] == 1) spriteBatch.Draw(element019, screenLoc, Color.White);
                 if (elementsOnOff[20] == 1) spriteBatch.Draw(element020, screenLoc, Color.White);
                 spriteBatch.End();
-                drawn = false;
 
                 // ELEMENT 6
                 screenX = 0;
@@ -1463,7 +1450,6 @@ namespace LCDdungeon2
                 if (elementsOnOff[23] == 1) spriteBatch.Draw(element023, screenLoc, Color.White);
                 if (elementsOnOff[24] == 1) spriteBatch.Draw(element024, screenLoc, Color.White);
                 spriteBatch.End();
-                drawn = false;
 
                 // ELEMENT 7
                 screenX = 0;
@@ -1476,7 +1462,6 @@ namespace LCDdungeon2
                 if (elementsOnOff[27] == 1) spriteBatch.Draw(element027, screenLoc, Color.White);
                 if (elementsOnOff[28] == 1) spriteBatch.Draw(element028, screenLoc, Color.White);
                 spriteBatch.End();
-                drawn = false;
 
                 // ELEMENT 8
                 screenX = 0;
@@ -1489,7 +1474,6 @@ namespace LCDdungeon2
                 if (elementsOnOff[31] == 1) spriteBatch.Draw(element031, screenLoc, Color.White);
                 if (elementsOnOff[32] == 1) spriteBatch.Draw(element032, screenLoc, Color.White);
                 spriteBatch.End();
-                drawn = false;
 
                 // ELEMENT 9
                 screenX = 0;
@@ -1502,7 +1486,6 @@ namespace LCDdungeon2
                 if (elementsOnOff[35] == 1) spriteBatch.Draw(element035, screenLoc, Color.White);
                 if (elementsOnOff[36] == 1) spriteBatch.Draw(element036, screenLoc, Color.White);
                 spriteBatch.End();
-                drawn = false;
 
                 // ELEMENT 10
                 screenX = 0;
@@ -1515,7 +1498,6 @@ namespace LCDdungeon2
                 if (elementsOnOff[39] == 1) spriteBatch.Draw(element039, screenLoc, Color.White);
                 if (elementsOnOff[40] == 1) spriteBatch.Draw(element040, screenLoc, Color.White);
                 spriteBatch.End();
-                drawn = false;
 
                 // ELEMENT 11
                 screenX = 0;
@@ -1529,7 +1511,6 @@ namespace LCDdungeon2
                 if (elementsOnOff[44] == 1) spriteBatch.Draw(element044, screenLoc, Color.White);
                 if (elementsOnOff[45] == 1) spriteBatch.Draw(element045, screenLoc, Color.White);
                 spriteBatch.End();
-                drawn = false;
 
                 screenX = 0;
                 screenY = screenScroll * -1 + 720;
@@ -1560,7 +1541,6 @@ namespace LCDdungeon2
 
                     spriteBatch.End();
                 }
-                drawn = false;
 
                 spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
 
@@ -1648,7 +1628,6 @@ namespace LCDdungeon2
                     }
                     spriteBatch.End();    
                 }
-                drawn = false;
 
 // PLAYER LEVEL DIGITS
 
@@ -1693,7 +1672,6 @@ namespace LCDdungeon2
                     spriteBatch.Draw(gameDigits, xyLoc_1, sourceRectangle_1, Color.White);
                 }
                 spriteBatch.End();
-                drawn = false;
 
 // PLAYER STRENGTH DIGITS
                 int digit2_3;
@@ -1757,7 +1735,6 @@ namespace LCDdungeon2
                 }
 
                 spriteBatch.End();
-                drawn = false;
 
 
                 if (combatState == true)
